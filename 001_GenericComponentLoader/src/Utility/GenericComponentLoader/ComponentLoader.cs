@@ -1,0 +1,11 @@
+namespace Utility
+{
+    public class ComponentLoader
+    {
+        public object Load(string loadString)
+        {
+            Loader l = new Loader();
+            return l.Parse(loadString);
+        }
+    }
+}
