@@ -90,5 +90,14 @@ namespace Utility
 
     class ComLoader : Loader
     {
+        public override object Load()
+        {
+            Type comType = Type.GetTypeFromProgID(this._instructions);
+
+            if (comType == null)
+                throw new ArgumentException(string.Format("Unable to find COM class for ProgID: {0}", this._instructions));
+
+            return Activator.CreateInstance(comType);
+        }
     }
 }
