@@ -4,8 +4,7 @@ namespace Utility
     {
         public object Load(string loadString)
         {
-            Loader l = new Loader();
-            return l.Parse(loadString);
+            return new Loader().Parse(loadString);
         }
     }
 }
